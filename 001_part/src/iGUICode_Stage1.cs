@@ -1,7 +1,5 @@
 using UnityEngine;
 using iGUI;
-using iGUI.Demo;
-using LostInTheFilter;
 
 public partial class iGUICode_Stage1 : MonoBehaviour
 {

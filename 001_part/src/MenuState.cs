@@ -1,0 +1,5 @@
+public enum MenuState {
+    INTHEMENU,
+    LEVELSTART,
+    LEVELRESTART_OLABILIR,
+}

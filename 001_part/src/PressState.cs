@@ -1,0 +1,5 @@
+/// <summary>
+/// No member of it is used yet.
+/// </summary>
+public enum PressState {
+}
