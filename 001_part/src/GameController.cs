@@ -244,20 +244,21 @@ public class GameController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This gives the same panel-to-name mapping without changing difficulty.
+	/// This gives the same panel-to-name mapping without changing difficulty, and keeps the name
+	/// for getLevelName.
 	/// </summary>
 	public string getLevelNameFromLevelPanel(int activePanel)
 	{
 		switch(activePanel)
 		{
 		case 0:
-			return "Training Room";
+			return levelName = "Training Room";
 		case 1:
-			return "Tea House";
+			return levelName = "Tea House";
 		case 2:
-			return "Ninja Swamp";
+			return levelName = "Ninja Swamp";
 		default:
-			return "Training Room";
+			return levelName = "Training Room";
 		}
 	}
 	

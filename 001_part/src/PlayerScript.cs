@@ -71,7 +71,7 @@ public class PlayerScript : MonoBehaviour
 		{
 			transform.rotation = Quaternion.identity;
 			transform.Rotate(Vector3.up*180);
-			transform.Translate(-1*GameController.Instance.getFootstepLength(),0,0);
+			transform.Translate(GameController.Instance.getFootstepLength(),0,0);
 		}
 	}
 }

@@ -133,9 +133,8 @@ public class ScoreManager : MonoBehaviour
 	/// </param>
 	public void SaveBestScorePrefsByLevel_PlayerName(string playerName, string levelName, string difficulty)
 	{
-		// Compares against the bestScore cached by the last read, so read the same key first.
-		// Otherwise the cache may hold another key's record.
-		if(currentScore>bestScore)
+		// Compares against the record of the same key that it writes.
+		if(currentScore>getBestScoreByLevel_PlayerName(playerName, levelName, difficulty))
 		{
 			PlayerPrefs.SetInt(playerName+"_"+levelName+"_"+difficulty+"bestScore", currentScore);	
 		}

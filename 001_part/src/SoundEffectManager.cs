@@ -355,7 +355,7 @@ public class SoundEffectManager : MonoBehaviour
 	/// </summary>
 	public void PlayPlayerMoveSound()
 	{
-		playerMoveAudioSource.clip=moveClips[Random.Range(0, playerMoveClips.Length)];
+		playerMoveAudioSource.clip=playerMoveClips[Random.Range(0, playerMoveClips.Length)];
 		playerMoveAudioSource.loop = true;
 		playerMoveAudioSource.Play();	
 	}

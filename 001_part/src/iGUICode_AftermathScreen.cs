@@ -1,7 +1,5 @@
 using UnityEngine;
 using iGUI;
-using iGUI.Demo;
-using LostInTheFilter;
 
 public partial class iGUICode_AftermathScreen : MonoBehaviour
 {
@@ -105,9 +103,9 @@ public partial class iGUICode_AftermathScreen : MonoBehaviour
 	{
 		SpriteRenderer current_sr = ImgBestClanSymbol.GetComponent<SpriteRenderer>();
 
-		// The best emblem changes only when its id is above 1; otherwise the sprite set in the
+		// The best emblem changes only when its id is above 0; otherwise the sprite set in the
 		// scene stays. For example, id 3 uses sprites[2].
-		if(GameController.Instance.bestClanSymbolId > 1)
+		if(GameController.Instance.bestClanSymbolId > 0)
 		{
 			current_sr.sprite = sprites[GameController.Instance.bestClanSymbolId - 1];
 		}
