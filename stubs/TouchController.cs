@@ -13,13 +13,13 @@ public class TouchController : MonoBehaviour
 
 public class TouchStick
 {
-	/// <summary>Set by the host: a finger holds the stick at this x and z (-1 to 1).</summary>
+	/// <summary>Set by the host: a finger holds the stick at this x (-1 to 1).</summary>
 	public bool pressed;
-	public float x, z;
+	public float x;
 	bool enabled = true;
 
 	public bool Pressed() { return enabled && pressed; }
-	public Vector3 GetVec3d(bool normalize, float deadZone) { return new Vector3(x, 0, z); }
+	public Vector3 GetVec3d(bool normalize, float deadZone) { return new Vector3(x, 0, 0); }
 	public void Enable(bool value) { enabled = value; }
 }
 

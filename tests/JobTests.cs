@@ -180,6 +180,7 @@ public class JobTests
 		Do("click imgHowToPlay", "stick right", "wait 1");
 		Assert.True(Fighter.transform.position.x > 2);
 		Assert.True(Sound.playerMoveAudioSource.isPlaying);
+		Assert.Equal("playerMoveClips", Sound.playerMoveAudioSource.clip.name);
 		Do("stick left", "wait 2");
 		Assert.True(Fighter.transform.position.x < 0);
 		Do("stick off", "wait 0.1");

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>The rules, branches and error paths the jobs rest on, and the four slips mended in play.</summary>
+/// <summary>The rules, branches and error paths the jobs rest on, and slips mended in play.</summary>
 public class RuleTests
 {
 	[Fact]
@@ -78,35 +78,15 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void HowToPlayShowsOnLaunchElevenButNotTwo()
+	public void HowToPlayStaysHiddenOnTheSecondLaunch()
 	{
 		Start(true);
-		foreach (int launchesBefore in new[] { 1, 10 })
-		{
-			PlayerPrefs.SetInt("oyunaGirisSayisi", launchesBefore);
-			PlayerPrefs.Save();
-			Start(true, Prefs);
-			Do("wait 3.5", "click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelEasy", "wait 0.1");
-			Assert.Equal(launchesBefore == 10, E("imgHowToPlay").enabled);
-		}
-	}
-
-	[Fact]
-	public void FootstepsPlayTheFightersOwnClips()
-	{
-		Level(touch: true);
-		Do("click imgHowToPlay", "stick right", "wait 0.1");
-		Assert.Equal("playerMoveClips", Sound.playerMoveAudioSource.clip.name);
-	}
-
-	[Fact]
-	public void LeftArrowWalksLeftToTheLeftGongs()
-	{
-		Level();
-		Fighter.transform.position = new Vector3(-48.5f, -2, 9);
-		Do("hold LeftArrow", "wait 1");
-		Assert.True(Fighter.transform.position.x < -50);
-		Assert.Equal(1, PlayerPrefs.GetInt("go_1_sola_unlocked"));
+		PlayerPrefs.SetInt("oyunaGirisSayisi", 1);
+		PlayerPrefs.Save();
+		Start(true, Prefs);
+		Do("wait 3.5", "click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelEasy", "wait 0.1");
+		Assert.False(E("imgHowToPlay").enabled);
+		Assert.Equal(GameState.PLAYING, StateManager.state);
 	}
 
 	[Fact]

@@ -161,6 +161,7 @@ namespace UnityEngine
 		public static void Save()
 		{
 			if (file == null) return;
+			if (Path.GetDirectoryName(Path.GetFullPath(file)) is string folder) Directory.CreateDirectory(folder);
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> p in values)
 				lines.Add(p.Key + "\t" + (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + System.Convert.ToString(p.Value, CultureInfo.InvariantCulture));

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameStep = 1f / 60;
+		internal const float FrameStep = 1f / 60;
 
 		/// <summary>Builds the objects of each scene, by the name Application.LoadLevel is given.</summary>
 		public static readonly Dictionary<string, System.Action> scenes = new Dictionary<string, System.Action>();
@@ -269,7 +269,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime, time, timeSinceLevelLoad, timeScale = 1;
-		public static int frameCount;
+		internal static int frameCount;
 		/// <summary>Frame time unaffected by timeScale.</summary>
 		internal static float realtimeSinceStartup;
 

@@ -109,7 +109,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : class
+		internal T[] GetComponents<T>() where T : class
 		{
 			return components.FindAll(c => c is T).ConvertAll(c => c as T).ToArray();
 		}
@@ -174,7 +174,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
