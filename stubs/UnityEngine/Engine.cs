@@ -78,7 +78,7 @@ namespace UnityEngine
 				any = false;
 				foreach (MonoBehaviour m in Scripts())
 				{
-					if (m.started || m.destroyed) continue;
+					if (m.started || m.destroyed || !m.enabled || !m.gameObject.activeInHierarchy) continue;
 					m.started = any = true;
 					Call(m, "Start");
 				}
