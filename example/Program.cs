@@ -21,7 +21,8 @@ public static class Program
 
 	static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
 
-	static T Find<T>(string name) where T : Component
+	/// <summary>The first active component of the type, with that name unless it is null.</summary>
+	public static T Find<T>(string name) where T : Component
 	{
 		return Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(c => name == null || c.name == name);
 	}

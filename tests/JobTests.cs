@@ -46,7 +46,8 @@ public class JobTests
 		Assert.Equal("joystick", PlayerPrefs.GetString("gameControlDevice"));
 		Assert.False(E("btnPlay").passive);
 
-		Do("click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelEasy", "wait 0.1", "click btnPause", "click btnOptions");
+		Enter("btnLevelEasy");
+		Do("click btnPause", "click btnOptions");
 		Assert.Equal(0.8f, ((iGUIFloatHorizontalSlider)E("sliderMusicVolume")).value);
 		((iGUISwitch)E("switchGameControlDevice")).value = true;
 		Do("click btnOptionsSave");
@@ -132,7 +133,7 @@ public class JobTests
 	{
 		Menu();
 		GameController.Instance.spySpawnWidth = 40;
-		Do("click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelHard", "wait 0.1");
+		Enter("btnLevelHard");
 		Assert.Equal("Training Room", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("levelaGirisSayisi"));
 		Assert.Equal("KILLS: 0", Text("lblScore"));
@@ -194,7 +195,8 @@ public class JobTests
 		Menu();
 		PlayerPrefs.SetString("gameControlDevice", "swipe");
 		GameController.Instance.enemyStartWait = GameController.Instance.spySpawnWait = 60;
-		Do("click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelEasy", "wait 1");
+		Enter("btnLevelEasy");
+		Do("wait 0.9");
 		float x = Fighter.transform.position.x;
 		Assert.True(x > 2);
 		Do("swipe left");

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using iGUI;
 
@@ -34,12 +33,18 @@ public static class Play
 	{
 		Menu(touch);
 		if (calm) GameController.Instance.enemyStartWait = GameController.Instance.spySpawnWait = 60;
+		Enter(button);
+	}
+
+	/// <summary>From the menu through player and level select into the level, by a difficulty button.</summary>
+	public static void Enter(string button)
+	{
 		Do("click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click " + button, "wait 0.1");
 	}
 
 	public static T Get<T>(string name = null) where T : Component
 	{
-		return Object.FindObjectsOfType(typeof(T)).Cast<T>().FirstOrDefault(c => name == null || c.name == name);
+		return Program.Find<T>(name);
 	}
 
 	public static iGUIElement E(string name) { return Get<iGUIElement>(name); }

@@ -84,7 +84,8 @@ public class RuleTests
 		PlayerPrefs.SetInt("oyunaGirisSayisi", 1);
 		PlayerPrefs.Save();
 		Start(true, Prefs);
-		Do("wait 3.5", "click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelEasy", "wait 0.1");
+		Do("wait 3.5");
+		Enter("btnLevelEasy");
 		Assert.False(E("imgHowToPlay").enabled);
 		Assert.Equal(GameState.PLAYING, StateManager.state);
 	}
@@ -94,7 +95,8 @@ public class RuleTests
 	{
 		Level("btnLevelEasy");
 		ScoreManager.Instance.addCurrentScore(5);
-		Do("click btnPause", "click btnMainmenu", "wait 0.1", "click btnPlay", "wait 0.1", "click buttonGoLevel", "wait 0.1", "click btnLevelHard", "wait 0.1");
+		Do("click btnPause", "click btnMainmenu", "wait 0.1");
+		Enter("btnLevelHard");
 		ScoreManager.Instance.addCurrentScore(3);
 		Do("click btnPause");
 		Assert.Equal(5, PlayerPrefs.GetInt("PlayerJin_Training Room_EasybestScore"));
