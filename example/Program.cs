@@ -50,7 +50,7 @@ public static class Program
 				string[] nv = arg.Split(' ');
 				iGUIElement control = Find<iGUIElement>(nv[0]);
 				if (control == null || nv.Length < 2) return "no slider or switch " + nv[0] + " here\n";
-				if (!control.enabled || control.passive) return nv[0] + " is disabled\n";
+				if (!control.takesInput()) return nv[0] + " is disabled\n";
 				if (control is iGUISwitch) ((iGUISwitch)control).setValue(nv[1] == "on", true);
 				else if (control is iGUIFloatHorizontalSlider) ((iGUIFloatHorizontalSlider)control).setValue(Number(nv[1]));
 				return "";

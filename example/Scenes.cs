@@ -1,6 +1,7 @@
 // The host's part, which Unity's editor and player do for the real game: each scene's objects by
 // the names the game loads, the prefabs for Resources.Load, and blank, named placeholders for art
 // and sound. Widgets, audio sources and clips come from the fields that name them.
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using iGUI;
@@ -19,7 +20,8 @@ public static class Scenes
 		Engine.scenes["Splash"] = Splash;
 		Engine.scenes["Loading"] = Loading;
 		Engine.scenes["MenuScreen"] = Menu;
-		Engine.scenes["PlayerSelectScreen"] = Engine.scenes["LevelSelectScreen"] = Select;
+		Engine.scenes["PlayerSelectScreen"] = PlayerSelect;
+		Engine.scenes["LevelSelectScreen"] = LevelSelect;
 		Engine.scenes["AftermathScreen"] = Aftermath;
 		foreach (string level in Levels) Engine.scenes[level] = Level;
 		Prefabs();
@@ -63,21 +65,34 @@ public static class Scenes
 		path.nodes.Add(to);
 	}
 
-	/// <summary>A screen's code-behind beside its iGUIRoot, with an element for each field that holds one.</summary>
-	static T Screen<T>() where T : MonoBehaviour
+	/// <summary>The windows and panels that hold other elements, each before the fields it holds.</summary>
+	static readonly string[][] Holders = {
+		new[] { "wndOptions", "btnOptionsSave", "sliderMusicVolume", "sliderEffectsVolume", "switchGameControlDevice" },
+		new[] { "wndQuit", "btnNo", "btnYes", "btnGetFreeGamesOnExit" },
+		new[] { "pnlHowToPlay", "lblHowToPlay", "btnHowToPlayBack" },
+		new[] { "wndPause", "btnResume", "btnOptions", "btnRestart", "btnMainmenu" },
+		new[] { "wndGameOver", "lblGameOverInformation", "btnGameOverGetHealth", "btnGameOverExitGame" },
+	};
+
+	/// <summary>A screen's code-behind beside its iGUIRoot, with an element for each field that holds one,
+	/// or only for the fields from first to last where the scene holds no more.</summary>
+	static T Screen<T>(string first = null, string last = null) where T : MonoBehaviour
 	{
 		GameObject go = new GameObject(typeof(T).Name);
 		iGUIRoot root = go.AddComponent<iGUIRoot>();
 		T code = go.AddComponent<T>();
+		Dictionary<string, iGUIElement> elements = new Dictionary<string, iGUIElement>();
+		bool held = first == null;
 		foreach (FieldInfo f in typeof(T).GetFields())
 		{
 			object value = null;
+			if (f.Name == first) held = true;
 			if (f.FieldType == typeof(iGUIRoot)) value = root;
-			else if (typeof(iGUIElement).IsAssignableFrom(f.FieldType))
+			else if (held && typeof(iGUIElement).IsAssignableFrom(f.FieldType))
 			{
 				iGUIElement e = (iGUIElement)Child(f.Name, go.transform, Vector3.zero).AddComponent(f.FieldType);
 				e.enabled = !(e is iGUIWindow || f.Name == "pnlHowToPlay" || f.Name == "imgHowToPlay");
-				value = e;
+				value = elements[f.Name] = e;
 			}
 			else if (f.FieldType == typeof(Sprite)) value = new Sprite { name = f.Name };
 			else if (f.FieldType == typeof(Sprite[]))
@@ -87,7 +102,11 @@ public static class Scenes
 				value = clans;
 			}
 			if (value != null) f.SetValue(code, value);
+			if (f.Name == last) held = false;
 		}
+		foreach (string[] holder in Holders)
+			for (int i = 1; i < holder.Length && elements.ContainsKey(holder[0]); i++)
+				if (elements.ContainsKey(holder[i])) elements[holder[i]].transform.parent = elements[holder[0]].transform;
 		return code;
 	}
 
@@ -122,11 +141,17 @@ public static class Scenes
 		Path("KatanaIn", new Vector3(-10, 0, 0), Vector3.zero);
 	}
 
-	static void Select()
+	/// <summary>iGUICode_PlayerSelectScreen serves both select scenes; each holds only its own half of the fields.</summary>
+	static void PlayerSelect()
 	{
-		iGUICode_PlayerSelectScreen screen = Screen<iGUICode_PlayerSelectScreen>();
+		iGUICode_PlayerSelectScreen screen = Screen<iGUICode_PlayerSelectScreen>("labelPlayerSelect", "lblHealth");
 		screen.slidePanelPlayerSelect.itemCount = 2;
 		screen.slidePanelPlayerSelect.gameObject.AddComponent<iGUIslidePanelPlayerAction>();
+	}
+
+	static void LevelSelect()
+	{
+		iGUICode_PlayerSelectScreen screen = Screen<iGUICode_PlayerSelectScreen>("labelLevelSelect", "btnLevelHard");
 		screen.slidePanelLevelSelect.itemCount = 3;
 		screen.slidePanelLevelSelect.gameObject.AddComponent<iGUIslidePanelLevelAction>();
 	}

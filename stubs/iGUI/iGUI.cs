@@ -1,8 +1,9 @@
 // Small working replacement for the iGUI menu library. Each element is a component on its own
-// object under the screen's root; the code-behind script sits beside the iGUIRoot. A click on an
-// element that is enabled and not passive calls the code-behind's "<name>_Click"; opening or
-// closing a window or panel calls its "<name>_Enable" or "<name>_Disable" where there is one; a
-// slide panel whose active panel changes runs the iGUIAction components on it.
+// object under the screen's root or under the window or panel that holds it; the code-behind script
+// sits beside the iGUIRoot. A click on an element that is not passive, while it and every element
+// above it is enabled, calls the code-behind's "<name>_Click"; opening or closing a window or panel
+// calls its "<name>_Enable" or "<name>_Disable" where there is one; a slide panel whose active
+// panel changes runs the iGUIAction components on it.
 using UnityEngine;
 
 namespace iGUI
@@ -21,10 +22,22 @@ namespace iGUI
 
 		public void setScale(float value) { scale = value; }
 
-		/// <summary>For the host: a click, which only an enabled, active element takes. Returns whether it did.</summary>
+		/// <summary>For the host: whether the element takes input, as it does only while it and every element above it is enabled and it is not passive.</summary>
+		public bool takesInput()
+		{
+			if (passive) return false;
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				iGUIElement e = t.gameObject.GetComponent<iGUIElement>();
+				if (e != null && !e.enabled) return false;
+			}
+			return true;
+		}
+
+		/// <summary>For the host: a click, which only an element that takes input takes. Returns whether it did.</summary>
 		public bool click()
 		{
-			if (!enabled || passive) return false;
+			if (!takesInput()) return false;
 			CallCodeBehind(name + "_Click");
 			return true;
 		}
