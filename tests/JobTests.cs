@@ -187,6 +187,8 @@ public class JobTests
 		Do("stick off", "wait 0.1");
 		Assert.False(Sound.playerMoveAudioSource.isPlaying);
 		Assert.Equal(0, Fighter.GetComponent<Animator>().values["Direction"]);
+		Do("stick right", "wait 0.1");
+		Assert.Equal(1, Fighter.GetComponent<Animator>().values["Direction"]);
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class AnimationStateController : MonoBehaviour {
 			// appends "(Clone)".
 			animPlayer = GameObject.Find(GameController.Instance.getPlayerName() + "(Clone)").gameObject.GetComponent<Animator>();
 		}
-		catch(MissingReferenceException)
+		catch(System.NullReferenceException)
 		{
 		}
 	}

@@ -25,8 +25,7 @@ public class EnemyScript : MonoBehaviour
 	
 	void Start ()
 	{
-		// This is a name lookup, so with several enemies it can return any one of their Animators.
-		anim = GameObject.Find("Enemy(Clone)").gameObject.GetComponent<Animator>();
+		anim = gameObject.GetComponent<Animator>();
 		animPlayer = GameObject.Find(GameController.Instance.getPlayerName() + "(Clone)").gameObject.GetComponent<Animator>();
 		bloodSplash = GameObject.Find("BloodSplash");
 		// With a background height of 2.25, enemies appear between y -0.75 and y 2.25.

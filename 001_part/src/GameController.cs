@@ -233,13 +233,13 @@ public class GameController : MonoBehaviour
 		switch(activePanel)
 		{
 		case 0:
-			return "Training Room";
+			return levelName = "Training Room";
 		case 1:
-			return "Tea House";
+			return levelName = "Tea House";
 		case 2:
-			return "Ninja Swamp";
+			return levelName = "Ninja Swamp";
 		default:
-			return "Training Room";
+			return levelName = "Training Room";
 		}
 	}
 	

@@ -56,7 +56,7 @@ public class GoPrevNextArrowsScript : MonoBehaviour
 				imgNext.active = true;
 				imgPrev.active = true;
 				
-				imgNext.transform.position = new Vector3(imgNext.transform.position.x,Mathf.Lerp(Random.Range(altNext,ustNext),imgNext.transform.position.y, Time.timeScale * 1f),imgNext.transform.position.z);
+				imgNext.transform.position = new Vector3(imgNext.transform.position.x,Mathf.Lerp(Random.Range(altNext,ustNext),imgNext.transform.position.y, Time.timeScale * 0.99f),imgNext.transform.position.z);
 				imgPrev.transform.position = new Vector3(imgPrev.transform.position.x,Mathf.Lerp(Random.Range(altPrev,ustPrev),imgPrev.transform.position.y, Time.timeScale * 0.99f),imgPrev.transform.position.z);
 				
 				playerPos1 = playerPos2;

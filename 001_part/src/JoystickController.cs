@@ -128,6 +128,7 @@ public class JoystickController : MonoBehaviour
 					if(!GameController.isPlayerCutting)
 					{
 						AnimationStateController.Instance.sendIntValueToPlayerAnimation((int) PlayerState.IDLE);
+						StateManager.playerState = PlayerState.IDLE;
 					}
 					if(SoundEffectManager.Instance.playerMoveAudioSource.isPlaying)
 					{

@@ -115,9 +115,8 @@ public class SpyScript : MonoBehaviour
     void BloodIsSplashing()
     {
         Quaternion newRotation = Quaternion.Euler(0, -180, Random.Range(0f, 355f));
+        bloodSplash.transform.renderer.material.color = new Color(206/255f, 0, 0, GameController.Instance.bloodAlphaMiktari);
         Instantiate(bloodSplash, new Vector3(transform.position.x, 0, transform.position.z - 0.3F), newRotation);
-        // Color components are 0..1, so 206 clamps to full red.
-        bloodSplash.transform.renderer.material.color = new Color(206, 0, 0, GameController.Instance.bloodAlphaMiktari);
         Vector3 Odim = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
         bloodSplash.transform.localScale = Odim;
         bloodSplash.transform.position = new Vector3(transform.position.x, 0, transform.position.z - 0.3F);

@@ -115,11 +115,11 @@ public class WeaponScript : MonoBehaviour
     {
 
         Quaternion newRotation = Quaternion.Euler(0, -180, Random.Range(0f, 355f));
+        bloodSplash.transform.renderer.material.color = new Color(206/255f, 0, 0, GameController.Instance.bloodAlphaMiktari);
         Instantiate(bloodSplash, new Vector3(transform.position.x, 0, transform.position.z - 0.3F), newRotation);
 
-        // Written to the template after the Instantiate above, so this splash uses the previous
-        // colour and scale and these apply to the next one.
-        bloodSplash.transform.renderer.material.color = new Color(206, 0, 0, GameController.Instance.bloodAlphaMiktari);
+        // The scale is written to the template after the Instantiate above, so it applies to the
+        // next splash.
         Vector3 Odim = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
         bloodSplash.transform.localScale = Odim;
         SoundEffectManager.Instance.PlayBloodSplashSound();

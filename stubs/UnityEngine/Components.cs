@@ -133,10 +133,6 @@ namespace UnityEngine
 	{
 	}
 
-	public class MissingReferenceException : System.Exception
-	{
-	}
-
 	/// <summary>Kept in memory and written to the host's file by Save.</summary>
 	public static class PlayerPrefs
 	{
