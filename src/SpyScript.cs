@@ -104,8 +104,8 @@ public class SpyScript : MonoBehaviour
         // not to the new clone, so they take effect on the next splash spawned.
         bloodSplash.transform.renderer.material.color = new Color(0, 0, 0, GameController.Instance.bloodAlphaMiktari + 0.3f);
         Instantiate(bloodSplash, new Vector3(transform.position.x, 0, transform.position.z - 0.3F), newRotation);
-        Vector3 Odim = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
-        bloodSplash.transform.localScale = Odim;
+        Vector3 bloodLocalScale = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
+        bloodSplash.transform.localScale = bloodLocalScale;
         bloodSplash.transform.position = new Vector3(transform.position.x, 0, transform.position.z);
         SoundEffectManager.Instance.PlayBloodSplashSound();
         // Destroy is deferred to the end of the frame, so the rest of this method still runs.
@@ -117,8 +117,8 @@ public class SpyScript : MonoBehaviour
         Quaternion newRotation = Quaternion.Euler(0, -180, Random.Range(0f, 355f));
         bloodSplash.transform.renderer.material.color = new Color(206/255f, 0, 0, GameController.Instance.bloodAlphaMiktari);
         Instantiate(bloodSplash, new Vector3(transform.position.x, 0, transform.position.z - 0.3F), newRotation);
-        Vector3 Odim = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
-        bloodSplash.transform.localScale = Odim;
+        Vector3 bloodLocalScale = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
+        bloodSplash.transform.localScale = bloodLocalScale;
         bloodSplash.transform.position = new Vector3(transform.position.x, 0, transform.position.z - 0.3F);
         SoundEffectManager.Instance.PlayBloodSplashSound();
         Destroy(gameObject);

@@ -120,8 +120,8 @@ public class WeaponScript : MonoBehaviour
 
         // The scale is written to the template after the Instantiate above, so it applies to the
         // next splash.
-        Vector3 Odim = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
-        bloodSplash.transform.localScale = Odim;
+        Vector3 bloodLocalScale = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
+        bloodSplash.transform.localScale = bloodLocalScale;
         SoundEffectManager.Instance.PlayBloodSplashSound();
         Destroy(gameObject);
 

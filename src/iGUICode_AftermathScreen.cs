@@ -96,30 +96,27 @@ public partial class iGUICode_AftermathScreen : MonoBehaviour
 
 	}
 
-	/// <summary>
-	/// Local names are swapped: current_sr draws the best emblem and best_sr draws the current one.
-	/// </summary>
 	private void PlaceClanSymbols()
 	{
-		SpriteRenderer current_sr = ImgBestClanSymbol.GetComponent<SpriteRenderer>();
+		SpriteRenderer best_sr = ImgBestClanSymbol.GetComponent<SpriteRenderer>();
 
 		// The best emblem changes only when its id is above 0; otherwise the sprite set in the
 		// scene stays. For example, id 3 uses sprites[2].
 		if(GameController.Instance.bestClanSymbolId > 0)
 		{
-			current_sr.sprite = sprites[GameController.Instance.bestClanSymbolId - 1];
+			best_sr.sprite = sprites[GameController.Instance.bestClanSymbolId - 1];
 		}
 
-		SpriteRenderer best_sr = ImgCurrentClanSymbol.GetComponent<SpriteRenderer>();
+		SpriteRenderer current_sr = ImgCurrentClanSymbol.GetComponent<SpriteRenderer>();
 
 		// A current emblem id of 0 or less shows spriteZero instead of reading the array.
 		if(GameController.Instance.currentClanSymbolToAftermath > 0)
 		{
-			best_sr.sprite = sprites[GameController.Instance.currentClanSymbolToAftermath - 1];
+			current_sr.sprite = sprites[GameController.Instance.currentClanSymbolToAftermath - 1];
 		}
 		else
 		{
-			best_sr.sprite = spriteZero;
+			current_sr.sprite = spriteZero;
 		}
 	}
 
