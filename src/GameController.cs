@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class GameController : MonoBehaviour
 {
@@ -53,8 +52,6 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	string[] 						difficulty				= {"Easy","Medium","Hard"};
 	
-	static Dictionary<string, int> o;
-
 	/// <summary>
 	/// Only the first instance survives scene loads. Later copies destroy themselves and skip
 	/// DontDestroyOnLoad.

@@ -32,8 +32,7 @@ public class LevelController : MonoBehaviour
 		// buy-health offer then shows whenever coins are not negative.
 		GameController.Instance.healthValueInCoinsMultiplier = 0;
 		
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// A restart and a fresh start both zero the score. Any other entry keeps the score carried
 		// over.
 		if(StateManager.menuState == MenuState.LEVELRESTART_OLABILIR)
@@ -233,7 +232,7 @@ public class LevelController : MonoBehaviour
 		
 		for(int i=0; i < GameController.Instance.getLevelEnemyCount(); i++)
 		{
-			GameObject enemy = (GameObject)Instantiate(Resources.Load("Enemy"));
+			Instantiate(Resources.Load("Enemy"));
 			
 			yield return new WaitForSeconds(Random.Range(GameController.Instance.enemySpawnWait-1f,GameController.Instance.enemySpawnWait+ 1f));
 		}

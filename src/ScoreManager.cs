@@ -197,9 +197,9 @@ public class ScoreManager : MonoBehaviour
 		// Adds 10 coins per kill to the stored total and saves it. A non-positive sum is saved as
 		// 0 but returned unchanged.
 		coinsOfPlayer = getTotalCoins();
-		coinsOfPlayer += Mathf.FloorToInt(kill*10);
+		coinsOfPlayer += kill*10;
 		
-		if(Mathf.RoundToInt(coinsOfPlayer) >0)
+		if(coinsOfPlayer >0)
 	    {
 	      PlayerPrefs.SetInt(playerName+"_coins", coinsOfPlayer);		
 	    }
@@ -226,7 +226,7 @@ public class ScoreManager : MonoBehaviour
 		// With a price of 100 and multiplier 1, 250 coins drop to 0.
 		coinsOfPlayer -= 3 * GameController.Instance.healthValueInCoinsOfPlayer * GameController.Instance.healthValueInCoinsMultiplier;	
 		
-		if(Mathf.FloorToInt(coinsOfPlayer) >0)
+		if(coinsOfPlayer >0)
 	    {
 	      PlayerPrefs.SetInt(playerName+"_coins", coinsOfPlayer);		
 	    }

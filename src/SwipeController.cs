@@ -54,7 +54,7 @@ public class SwipeController : MonoBehaviour
             if (StateManager.playerState != PlayerState.SLASH && !GameController.isPlayerCutting)
             {
                 playerscript.PlayerWalk((int)StateManager.walkDirection);
-                AnimationStateController.Instance.sendIntValueToPlayerAnimation(1);
+                AnimationStateController.Instance.sendIntValueToPlayerAnimation((int)PlayerState.WALK);
             }
 
 

@@ -79,7 +79,7 @@ public class iGUICode_MenuScreen : MonoBehaviour
     {
         
         // Keeps the screen on, since touch controls may leave the device untouched for a while.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (!SoundEffectManager.Instance.menuMusicAudioSource.isPlaying)
         {
             SoundEffectManager.Instance.PlayMenuMusicSound();  
