@@ -100,8 +100,8 @@ public class SpyScript : MonoBehaviour
     void BloodIsSplashingEnemy()
     {
         Quaternion newRotation = Quaternion.Euler(0, -180, Random.Range(0f, 355f));
-        // The colour, scale and position below are written to the scene's template "BloodSplash",
-        // not to the new clone, so they take effect on the next splash spawned.
+        // The scale and position are written to the scene's template "BloodSplash" after the
+        // clone is made, so they take effect on the next splash spawned.
         bloodSplash.transform.renderer.material.color = new Color(0, 0, 0, GameController.Instance.bloodAlphaMiktari + 0.3f);
         Instantiate(bloodSplash, new Vector3(transform.position.x, 0, transform.position.z - 0.3F), newRotation);
         Vector3 bloodLocalScale = new Vector3(Random.Range(1.0F, 3.5F), Random.Range(1.5F, 3.5F), Random.Range(1.5F, 3.5F));
